@@ -1,0 +1,59 @@
+using System;
+
+namespace com.fenrotia.lspmgmtclean.Internal.NativeMethods32
+{
+    /// <summary>
+    /// On Windows in 32-bit processes, each member passes straight through to NativeMethods.
+    /// </summary>
+    class NativeLibraryInterface32 : NativeLibraryInterface
+    {
+        public int native_fenrotia_persistence_attr_new(ref IntPtr attr)
+        {
+            return NativeMethods.fenrotia_persistence_attr_new(ref attr);
+        }
+
+        public int native_fenrotia_persistence_attr_set(IntPtr attr, string key, IntPtr value)
+        {
+            return NativeMethods.fenrotia_persistence_attr_set(attr, key, value);
+        }
+
+        public void native_fenrotia_persistence_attr_delete(IntPtr attr)
+        {
+            NativeMethods.fenrotia_persistence_attr_delete(attr);
+        }
+
+        public int native_fenrotia_persistence_context_new(int device, IntPtr attr, ref IntPtr pmgmtContext)
+        {
+            return NativeMethods.fenrotia_persistence_context_new(device, attr, ref pmgmtContext);
+        }
+        public int native_fenrotia_persistence_context_delete(IntPtr pmgmtContext)
+        {
+            return NativeMethods.fenrotia_persistence_context_delete(pmgmtContext);
+        }
+
+        public int native_fenrotia_persistence_repair(IntPtr pmgmtContext, IntPtr scope)
+        {
+            return NativeMethods.fenrotia_persistence_repair(pmgmtContext, scope);
+        }
+
+        public int native_fenrotia_persistence_reset(IntPtr pmgmtContext, IntPtr scope)
+        {
+            return NativeMethods.fenrotia_persistence_reset(pmgmtContext, scope);
+        }
+
+        public int native_fenrotia_persistence_get_info(IntPtr pmgmtContext, IntPtr scope, IntPtr query, ref IntPtr info)
+        {
+            return NativeMethods.fenrotia_persistence_get_info(pmgmtContext, scope, query, ref info);
+        }
+
+        public void native_fenrotia_persistence_free(IntPtr buffer)
+        {
+            NativeMethods.fenrotia_persistence_free(buffer);
+        }
+
+        public void native_fenrotia_persistence_cleanup()
+        {
+            NativeMethods.fenrotia_persistence_cleanup();
+        }
+    }
+}
