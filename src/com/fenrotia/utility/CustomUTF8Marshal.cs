@@ -14,10 +14,10 @@ namespace com.fenrotia.utility
         {
             if (managedString == null) { return IntPtr.Zero; }
 
-            byte[] util8Buffer = Encoding.UTF8.GetBytes(managedString);
-            IntPtr nativeBuffer = Marshal.AllocHGlobal(util8Buffer.Length + 1);
-            Marshal.Copy(util8Buffer, 0, nativeBuffer, util8Buffer.Length);
-            Marshal.WriteByte(nativeBuffer, util8Buffer.Length, 0);
+            byte[] utf8Buffer = Encoding.UTF8.GetBytes(managedString);
+            IntPtr nativeBuffer = Marshal.AllocHGlobal(utf8Buffer.Length + 1);
+            Marshal.Copy(utf8Buffer, 0, nativeBuffer, utf8Buffer.Length);
+            Marshal.WriteByte(nativeBuffer, utf8Buffer.Length, 0);
 
             return nativeBuffer;
         }
