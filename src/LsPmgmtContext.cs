@@ -70,9 +70,9 @@ namespace com.fenrotia.lspmgmtclean
             IntPtr nativeQuery = CustomUTF8Marshal.stringToByteBuffer(query);
             // This receives a native-allocated buffer. It must go back through
             // native_fenrotia_persistence_free and not Marshal.FreeHGlobal.
-            IntPtr nativeInputData = new IntPtr();
+            IntPtr nativeInfo = IntPtr.Zero;
 
-            int status = LsPmgmtAPI.getInstance().native_fenrotia_persistence_get_info(nativePmgmtContext, nativeScope, nativeQuery, ref nativeInputData);
+            int status = LsPmgmtAPI.getInstance().native_fenrotia_persistence_get_info(nativePmgmtContext, nativeScope, nativeQuery, ref nativeInfo);
 
             // The input buffers are freed before the status check, so a failed call leaks nothing.
             // On failure the output buffer is not freed.
@@ -86,11 +86,11 @@ namespace com.fenrotia.lspmgmtclean
 
             // Copy the text into managed memory first, then free the native buffer, because the
             // string cannot be read after the free.
-            string inputData = CustomUTF8Marshal.byteBufferToString(nativeInputData);
+            string info = CustomUTF8Marshal.byteBufferToString(nativeInfo);
 
-            LsPmgmtAPI.getInstance().native_fenrotia_persistence_free(nativeInputData);
+            LsPmgmtAPI.getInstance().native_fenrotia_persistence_free(nativeInfo);
 
-            return inputData;
+            return info;
         }
 
         protected void Dispose(bool disposing)
