@@ -28,13 +28,11 @@ namespace com.fenrotia.lspmgmtclean
                 NativeLibraryInterface nativeLibInterface;
                 if (IntPtr.Size == 8)
                 {
-                    var nativeAdapterInterface64 = new Internal.NonWinNativeMethods64.NativeLibraryInterface64();
-                    nativeLibInterface = nativeAdapterInterface64;
+                    nativeLibInterface = new Internal.NonWinNativeMethods64.NativeLibraryInterface64();
                 }
                 else
                 {
-                    var nativeAdapterInterface32 = new Internal.NonWinNativeMethods32.NativeLibraryInterface32();
-                    nativeLibInterface = nativeAdapterInterface32;
+                    nativeLibInterface = new Internal.NonWinNativeMethods32.NativeLibraryInterface32();
                 }
                 return nativeLibInterface;
             }
@@ -43,13 +41,11 @@ namespace com.fenrotia.lspmgmtclean
                 NativeLibraryInterface nativeLibInterface;
                 if (IntPtr.Size == 8)
                 {
-                    var nativeAdapterInterface64 = new Internal.NativeMethods64.NativeLibraryInterface64();
-                    nativeLibInterface = nativeAdapterInterface64;
+                    nativeLibInterface = new Internal.NativeMethods64.NativeLibraryInterface64();
                 }
                 else
                 {
-                    var nativeAdapterInterface32 = new Internal.NativeMethods32.NativeLibraryInterface32();
-                    nativeLibInterface = nativeAdapterInterface32;
+                    nativeLibInterface = new Internal.NativeMethods32.NativeLibraryInterface32();
                 }
                 return nativeLibInterface;
             }
